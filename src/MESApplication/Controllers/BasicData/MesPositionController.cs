@@ -1,0 +1,255 @@
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json;
+using SqlSugar;
+using System;
+using System.Collections.Generic;
+using MES.Service.util;
+using MES.Service.Dto.webApi;
+using MES.Service.service.BasicData;
+using MES.Service.Modes;
+using MES.Service.service;
+
+namespace MESApplication.Controllers.BasicData;
+
+[ApiController]
+[Route("api/[controller]")]
+public class MesPositionController : ControllerBase
+{
+    private readonly MesPositionManager m = new MesPositionManager();
+    private readonly MessageCenterManager _manager = new MessageCenterManager();
+    private readonly string TableName = "MES_POSITION";
+    readonly string URL = "http://localhost:10054/api/MesPosition/";
+    readonly string METHOD = "POST";
+     
+      
+    /// <summary>
+    /// 保存单个工位
+    /// </summary>
+    /// <param name="unit"></param>
+    /// <returns></returns>
+    [HttpPost("Save")]
+    public ResponseResult Save(ErpPosition unit)
+    {
+        MessageCenter c = new MessageCenter();
+        c.TableName = TableName;
+        c.Url = URL + "Save";
+        c.Method = METHOD;
+        c.Data = JsonConvert.SerializeObject(unit);
+        c.Status = 1;
+        c.CreateBy = "USR001";
+        try
+        {
+            dynamic data = new System.Dynamic.ExpandoObject();
+            var result = m.Save(unit);
+            data.tbBillList = result;
+            c.Result =0;
+            if (result) c.Result = 1;
+            c.DealWith =1 ;
+            _manager.save(c);
+            return new ResponseResult()
+            {
+                status = 0,
+                message = "OK",
+                data = data
+            };
+        }
+        catch (Exception ex)
+        {
+            c.Result = 0;
+            c.DealWith = 0;
+            c.ResultData = ex.Message;
+            _manager.save(c);
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+
+
+
+    /// <summary>
+    /// 保存工位列表
+    /// </summary>
+    /// <param name="units"></param>
+    /// <returns></returns>
+    [HttpPost("SaveList")]
+    public ResponseResult SaveList(List<ErpPosition> units)
+    {
+        MessageCenter c = new MessageCenter();
+        c.TableName = TableName;
+        c.Url = URL + "SaveList";
+        c.Method = METHOD;
+        c.Data = JsonConvert.SerializeObject(units);
+        c.Status = 1;
+        c.CreateBy = "USR001";
+        try
+        {
+            dynamic data = new System.Dynamic.ExpandoObject();
+            var result = m.SaveList(units);
+            data.tbBillList = result;
+            c.Result = 0;
+            if (result) c.Result = 1;
+            c.DealWith = 1;
+            _manager.save(c);
+            return new ResponseResult()
+            {
+                status = 0,
+                message = "OK",
+                data = data
+            };
+        }
+        catch (Exception ex)
+        {
+            c.Result = 0;
+            c.DealWith = 0;
+            c.ResultData = ex.Message;
+            _manager.save(c);
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+
+
+
+    /// <summary>
+    /// 获取工位基础数据列表
+    /// </summary>
+    /// <returns></returns>
+    [HttpPost("GetList")]
+    public ResponseResult GetList()
+    {
+        try
+        {
+            dynamic data = new System.Dynamic.ExpandoObject();
+            data.tbBillList = m.GetList();
+            return new ResponseResult()
+            {
+                status = 0,
+                message = "OK",
+                data = data
+            };
+        }
+        catch (Exception ex)
+        {
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+    
+    
+    /// <summary>
+    /// 根据工位实体主键查询
+    /// </summary>
+    /// <returns></returns>
+    [HttpPost("GetById")]
+    public ResponseResult GetById(int id)
+    {
+        try
+        {
+            dynamic data = new System.Dynamic.ExpandoObject();
+            data.tbBillList = m.GetById(id);
+            return new ResponseResult(){
+                status=0,
+                message="OK",
+                data=data
+            };
+        }
+        catch(Exception ex)
+        {
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+
+    /// <summary>
+    /// 根据工位实体主键集合批量删除
+    /// </summary>
+    /// <returns></returns>
+    [HttpPost("DeleteByIds")]
+    public ResponseResult DeleteByIds([FromBody]object[] ids)
+    {
+        try
+        {
+            dynamic data = new System.Dynamic.ExpandoObject();
+            data.tbBillList = m.DeleteByIds(ids);
+            return new ResponseResult(){
+                status=0,
+                message="OK",
+                data=data
+            };
+        }
+        catch(Exception ex)
+        {
+            return ResponseResult.ResponseError(ex);
+        }
+    }  
+    
+    /// <summary>
+    /// 添加工位基础数据
+    /// </summary>
+    /// <param name="data"></param>
+    /// <returns></returns>
+    [HttpPost("Insert")]
+    public ResponseResult Add([FromBody] MesPosition data)
+    {
+        try
+        {
+            dynamic responseData = new System.Dynamic.ExpandoObject();
+            responseData.tbBillList = m.Insert(data);
+            return new ResponseResult()
+            {
+                status = 0,
+                message = "OK",
+                data = responseData
+            };
+        }
+        catch (Exception ex)
+        {
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+
+    /// <summary>
+    /// 添加工位基础数据返回自增列
+    /// </summary>
+    /// <param name="data"></param>
+    /// <returns></returns>
+    [HttpPost("InsertReturnIdentity")]
+    public ResponseResult InsertReturnIdentity([FromBody] MesPosition data)
+    {
+        try
+        {
+            dynamic responseData = new System.Dynamic.ExpandoObject();
+            responseData.tbBillList = m.InsertReturnIdentity(data);
+            return new ResponseResult()
+            {
+                status = 0,
+                message = "OK",
+                data = responseData
+            };
+        }
+        catch (Exception ex)
+        {
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+    /// <summary>
+    /// 更新工位基础数据
+    /// </summary>
+    /// <param name="data"></param>
+    /// <returns></returns>
+    [HttpPost("Update")]
+    public ResponseResult Update([FromBody] MesPosition data)
+    {
+        try
+        {
+            dynamic responseData = new System.Dynamic.ExpandoObject();
+            responseData.tbBillList = m.Update(data);
+            return new ResponseResult()
+            {
+                status = 0,
+                message = "OK",
+                data = responseData
+            };
+        }
+        catch (Exception ex)
+        {
+            return ResponseResult.ResponseError(ex);
+        }
+    }
+}
