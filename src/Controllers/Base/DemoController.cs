@@ -1,4 +1,3 @@
-using MES.Service.Properties;
 using MES.Service.service;
 using MES.Service.util;
 using Microsoft.AspNetCore.Mvc;

@@ -1,5 +1,4 @@
 using MES.Service.Modes;
-using MES.Service.Properties;
 using MES.Service.service;
 using MES.Service.util;
 using Microsoft.AspNetCore.Mvc;

@@ -22,6 +22,7 @@ namespace MESApplication
         public Startup(IConfiguration configuration)
         {
             Configuration = configuration;
+            MES.Service.db.DbContext.ConnectionString = Configuration.GetConnectionString("MES");
         }
 
         public IConfiguration Configuration { get; }

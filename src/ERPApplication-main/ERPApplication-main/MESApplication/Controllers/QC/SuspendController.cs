@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using MES.Service.Modes;
 using Newtonsoft.Json.Linq;
 using MES.Service.util;
-using MES.Service.service.BI;
 using System;
 using MES.Service.service.QC;
 using SqlSugar;

@@ -1,0 +1,18 @@
+// Stand-in for the SqlSugarCore package, which no registry here serves: only what MES.Service calls.
+namespace SqlSugar
+{
+    /// <summary>
+    /// 数据库客户端
+    /// </summary>
+    public class SqlSugarClient
+    {
+        public ConnectionConfig CurrentConnectionConfig { get; }
+        public AdoProvider Ado { get; }
+
+        public SqlSugarClient(ConnectionConfig config)
+        {
+            CurrentConnectionConfig = config;
+            Ado = new AdoProvider(config.ConnectionString);
+        }
+    }
+}
