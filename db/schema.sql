@@ -34,3 +34,74 @@ CREATE TABLE IF NOT EXISTS MES_ITEMS (
     ItemSpec varchar(200),
     ItemUnit varchar(50)
 );
+
+CREATE TABLE IF NOT EXISTS MES_SUPPLIER (
+    Id serial PRIMARY KEY,
+    SuppCode varchar(100) NOT NULL,
+    SuppName varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_CUSTOMER (
+    Id serial PRIMARY KEY,
+    CustCode varchar(100) NOT NULL,
+    CustName varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_DEPOTS (
+    Id serial PRIMARY KEY,
+    DepotCode varchar(100) NOT NULL,
+    DepotName varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_POSITION (
+    Id serial PRIMARY KEY,
+    PositionCode varchar(100) NOT NULL,
+    PositionName varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_ROHIN (
+    Id serial PRIMARY KEY,
+    BillNo varchar(100) NOT NULL,
+    ItemNo varchar(100),
+    Quantity numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS MES_ITEM_TYPE (
+    Id serial PRIMARY KEY,
+    TypeCode varchar(100) NOT NULL,
+    TypeName varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS SYS_DEPARTMENT (
+    Id serial PRIMARY KEY,
+    DeptCode varchar(100) NOT NULL,
+    DeptName varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS WOMCAA (
+    Id serial PRIMARY KEY,
+    Caa001 varchar(100) NOT NULL,
+    Caa002 varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_ROHIN_DATA (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    Quantity numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS WOMCAB (
+    Id serial PRIMARY KEY,
+    Cab001 varchar(100),
+    Cab002 varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS WOMDAA (
+    Id serial PRIMARY KEY,
+    Daa001 varchar(100),
+    Daa002 varchar(100),
+    Daa008 numeric(18,4),
+    Daa015 varchar(100),
+    Daa020 varchar(100)
+);

@@ -12,13 +12,7 @@ namespace MES.Service.service.BasicData
         /// <summary>
         /// 保存或修改
         /// </summary>
-        public bool Save(ErpUnit unit)
-        {
-            var entity = GetList(it => it.UnitCode == unit.UnitCode).FirstOrDefault() ?? new MesUnit();
-            entity.UnitCode = unit.UnitCode;
-            entity.UnitName = unit.UnitName;
-            return entity.Id > 0 ? Update(entity) : Insert(entity);
-        }
+        public bool Save(ErpUnit unit) => SaveByCode(unit, it => it.UnitCode == unit.UnitCode);
 
         /// <summary>
         /// 批量保存或修改
