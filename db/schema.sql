@@ -105,3 +105,90 @@ CREATE TABLE IF NOT EXISTS WOMDAA (
     Daa015 varchar(100),
     Daa020 varchar(100)
 );
+
+CREATE TABLE IF NOT EXISTS SALES_ORDER (
+    Id serial PRIMARY KEY,
+    BillNo varchar(100),
+    CustCode varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS SALES_ORDER_DETAIL (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    Quantity numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS SALES_RETURN_NOTICE (
+    Id serial PRIMARY KEY,
+    BillNo varchar(100),
+    CustCode varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS SALES_RETURN_NOTICE_DETAIL (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    Quantity numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS SHIPMENT_NOTICE (
+    Id serial PRIMARY KEY,
+    BillNo varchar(100),
+    CustCode varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS SHIPMENT_DETAIL (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    Quantity numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS PURDHB (
+    Id serial PRIMARY KEY,
+    Dhb001 varchar(100),
+    Dhb002 varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS PURDKA (
+    Id serial PRIMARY KEY,
+    Dka001 varchar(100),
+    Dka002 varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS PURDKB (
+    Id serial PRIMARY KEY,
+    Dkb001 varchar(100),
+    Dkb002 varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_QA_ITEMS_DETECT_01 (
+    Id serial PRIMARY KEY,
+    ItemNo varchar(100),
+    ProjName varchar(100),
+    Standard varchar(100),
+    MaxValue numeric(18,4),
+    MinValue numeric(18,4),
+    SampleQty numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS MES_LINE_USER (
+    Id serial PRIMARY KEY,
+    LineNo varchar(100),
+    Account varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS MES_INV_ITEM_ARN (
+    Id serial PRIMARY KEY,
+    BillNo varchar(100),
+    SuppCode varchar(100),
+    ArnDate timestamp
+);
+
+CREATE TABLE IF NOT EXISTS MES_INV_ITEM_ARN_DETAIL (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    Quantity numeric(18,4)
+);
