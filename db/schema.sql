@@ -192,3 +192,23 @@ CREATE TABLE IF NOT EXISTS MES_INV_ITEM_ARN_DETAIL (
     ItemNo varchar(100),
     Quantity numeric(18,4)
 );
+
+CREATE TABLE IF NOT EXISTS SYS_USER (
+    Id serial PRIMARY KEY,
+    Account varchar(100) NOT NULL,
+    UserName varchar(100),
+    Password varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS SYS_MENU (
+    Id serial PRIMARY KEY,
+    MenuName varchar(100),
+    MenuUrl varchar(100),
+    ParentId int
+);
+
+CREATE TABLE IF NOT EXISTS SYS_USER_MENU (
+    Id serial PRIMARY KEY,
+    Account varchar(100) NOT NULL,
+    MenuId int NOT NULL
+);
