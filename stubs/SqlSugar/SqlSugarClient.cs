@@ -14,5 +14,10 @@ namespace SqlSugar
             CurrentConnectionConfig = config;
             Ado = new AdoProvider(config.ConnectionString);
         }
+
+        /// <summary>
+        /// 同一连接上另一张表的增删改查
+        /// </summary>
+        public SimpleClient<T> GetSimpleClient<T>() where T : class, new() => new SimpleClient<T>(this);
     }
 }

@@ -1,5 +1,7 @@
 using System.Text;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Npgsql;
@@ -44,7 +46,7 @@ namespace MESApplication.Tests
         /// </summary>
         public static void Sql(string sql)
         {
-            using var connection = new NpgsqlConnection(MES.Service.db.DbContext.ConnectionString);
+            using var connection = new NpgsqlConnection(Factory.Services.GetRequiredService<IConfiguration>().GetConnectionString("MES"));
             connection.Open();
             new NpgsqlCommand(sql, connection).ExecuteNonQuery();
         }

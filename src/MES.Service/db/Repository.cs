@@ -1,3 +1,4 @@
+using System.Reflection;
 using SqlSugar;
 
 namespace MES.Service.db
@@ -21,6 +22,29 @@ namespace MES.Service.db
             entity ??= new T();
             CopySetFields(erp, entity);
             return isNew ? Insert(entity) : Update(entity);
+        }
+
+        /// <summary>
+        /// 一页数据，新的在前：按查询对象中有值的同名文字字段筛选，带总数
+        /// </summary>
+        protected (List<T> items, int totalCount) GetPage(object query, int pageIndex, int limit)
+        {
+            var filters = query.GetType().GetProperties()
+                .Select(p => (column: typeof(T).GetProperty(p.Name), value: p.GetValue(query) as string))
+                .Where(f => f.column != null && !string.IsNullOrEmpty(f.value)).ToList();
+            var rows = GetList().Where(r => filters.All(f => Equals(f.column.GetValue(r), f.value))).Reverse().ToList();
+            return (rows.Skip((pageIndex - 1) * limit).Take(limit).ToList(), rows.Count);
+        }
+
+        /// <summary>
+        /// 当天下一个单号：前缀 + yyyyMMdd + 4 位流水
+        /// </summary>
+        protected string NextBillNo(string prefix)
+        {
+            var head = prefix + DateTime.Now.ToString("yyyyMMdd");
+            var max = Context.Ado.SqlQuery<string>($"SELECT MAX(ReleaseNo) FROM {typeof(T).GetCustomAttribute<SugarTable>().TableName} " +
+                                                   "WHERE ReleaseNo LIKE @like", new { like = head + "____" }).First();
+            return head + ((max == null ? 0 : int.Parse(max[head.Length..])) + 1).ToString("D4");
         }
 
         /// <summary>

@@ -14,11 +14,7 @@ namespace MES.Service.service.Warehouse
         /// </summary>
         public (List<MesInvItemArn> items, int totalCount) GetPagedResults(WarehouseQuery query)
         {
-            const string where = " FROM MES_INV_ITEM_ARN WHERE (@BillNo::varchar IS NULL OR BillNo = @BillNo)";
-            var items = Context.Ado.SqlQuery<MesInvItemArn>("SELECT *" + where + " ORDER BY Id DESC LIMIT @Limit OFFSET @Offset",
-                new { query.BillNo, query.Limit, Offset = (query.PageIndex - 1) * query.Limit });
-            var totalCount = Context.Ado.SqlQuery<int>("SELECT COUNT(*)" + where, new { query.BillNo }).First();
-            return (items, totalCount);
+            return GetPage(query, query.PageIndex, query.Limit);
         }
     }
 }
