@@ -245,3 +245,54 @@ CREATE TABLE IF NOT EXISTS QS_ITEM_IPI_ITEM_DETAIL (
     Result varchar(100),
     Remarks text
 );
+
+CREATE TABLE IF NOT EXISTS QS_QA_ITEM_XJ (
+    Id serial PRIMARY KEY,
+    ReleaseNo varchar(100),
+    LineNo varchar(100),
+    Daa001 varchar(100),
+    ItemNo varchar(100),
+    Remarks text,
+    CreateBy varchar(100),
+    CreateDate timestamp,
+    Modify1Flag int
+);
+
+CREATE TABLE IF NOT EXISTS QS_QA_ITEM_XJ01 (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    ProjName varchar(100),
+    Standard varchar(100),
+    MaxValue numeric(18,4),
+    MinValue numeric(18,4),
+    SampleQty numeric(18,4),
+    Result varchar(100),
+    Remarks text
+);
+
+CREATE TABLE IF NOT EXISTS QS_QA_ITEM_XJ02 (
+    Id serial PRIMARY KEY,
+    Pid int,
+    Gid int,
+    Value numeric(18,4),
+    Result varchar(100),
+    Remarks text
+);
+
+CREATE TABLE IF NOT EXISTS MES_LINE (
+    Id serial PRIMARY KEY,
+    LineNo varchar(100),
+    LineName varchar(100),
+    DeptCode varchar(100)
+);
+
+CREATE TABLE IF NOT EXISTS QS_SUSPEND (
+    Id serial PRIMARY KEY,
+    DeptCode varchar(100),
+    LineNo varchar(100),
+    Reason varchar(100),
+    Status int,
+    CreateBy varchar(100),
+    CreateDate timestamp
+);

@@ -23,6 +23,7 @@ namespace MESApplication.Controllers.QC
             try
             {
                 dynamic tbBillList = new ExpandoObject();
+                tbBillList.tbBillList = new XJService().getAll(modify1Flag);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
             }
             catch (Exception ex)
