@@ -296,3 +296,37 @@ CREATE TABLE IF NOT EXISTS QS_SUSPEND (
     CreateBy varchar(100),
     CreateDate timestamp
 );
+
+CREATE TABLE IF NOT EXISTS QS_ITEM_OQC_REQ (
+    Id serial PRIMARY KEY,
+    ReleaseNo varchar(100),
+    LineNo varchar(100),
+    Daa001 varchar(100),
+    ItemNo varchar(100),
+    Remarks text,
+    CreateBy varchar(100),
+    CreateDate timestamp,
+    Quantity numeric(18,4)
+);
+
+CREATE TABLE IF NOT EXISTS QS_ITEM_OQC_ITEM (
+    Id serial PRIMARY KEY,
+    Pid int,
+    ItemNo varchar(100),
+    ProjName varchar(100),
+    Standard varchar(100),
+    MaxValue numeric(18,4),
+    MinValue numeric(18,4),
+    SampleQty numeric(18,4),
+    Result varchar(100),
+    Remarks text
+);
+
+CREATE TABLE IF NOT EXISTS QS_ITEM_OQC_ITEM_DETAIL (
+    Id serial PRIMARY KEY,
+    Pid int,
+    Gid int,
+    Value numeric(18,4),
+    Result varchar(100),
+    Remarks text
+);
