@@ -330,3 +330,11 @@ CREATE TABLE IF NOT EXISTS QS_ITEM_OQC_ITEM_DETAIL (
     Result varchar(100),
     Remarks text
 );
+
+CREATE TABLE IF NOT EXISTS QS_IMAGE (
+    Id serial PRIMARY KEY,
+    Fid int,
+    QsType varchar(100),
+    ImageUrl varchar(100),
+    CreateDate timestamp
+);

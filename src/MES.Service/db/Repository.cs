@@ -48,6 +48,16 @@ namespace MES.Service.db
         }
 
         /// <summary>
+        /// 只更新请求中有值的字段
+        /// </summary>
+        protected bool UpdateSetFields(T data, object id)
+        {
+            var row = GetById(id);
+            CopySetFields(data, row);
+            return Update(row);
+        }
+
+        /// <summary>
         /// 把来源中有值的同名字段写到目标上
         /// </summary>
         protected static void CopySetFields(object from, T to)

@@ -11,11 +11,6 @@ namespace MES.Service.service
         /// <summary>
         /// 只更新请求中有值的字段
         /// </summary>
-        public bool TestUpdate(Womdaa data)
-        {
-            var row = GetById(data.Id);
-            CopySetFields(data, row);
-            return Update(row);
-        }
+        public bool TestUpdate(Womdaa data) => UpdateSetFields(data, data.Id);
     }
 }
