@@ -31,7 +31,9 @@ namespace MESApplication.Tests
             Assert.Equal(2, rows.Count);
             Assert.Equal("新", (string)rows.Single(r => (string)r[code] == first)[name]);
             Assert.Equal(first, (string)Bill($"{controller}/GetById?id={rows[0]["id"]}")[code]);
-            Assert.All(Logged(first), m => Assert.Equal((table, 1), ((string)m["tableName"], (int)m["result"])));
+            var logs = Logged(first);
+            Assert.Equal(2, logs.Count);
+            Assert.All(logs, m => Assert.Equal((table, 1), ((string)m["tableName"], (int)m["result"])));
         }
 
         [Fact]
