@@ -4,13 +4,12 @@ using System.Reflection;
 namespace SqlSugar
 {
     /// <summary>
-    /// 由特性读出的表名、主键与列
+    /// 由特性读出的表名、主键（自增）与其余的列
     /// </summary>
     internal class EntityInfo
     {
         public string TableName;
         public PropertyInfo Key;
-        public bool KeyIsIdentity;
         public List<PropertyInfo> Columns;
 
         public static EntityInfo Of(Type type)
@@ -25,19 +24,11 @@ namespace SqlSugar
                 var col = p.GetCustomAttribute<SugarColumn>();
                 if (col != null && col.IsIgnore) continue;
                 if (col != null && col.IsPrimaryKey)
-                {
                     info.Key = p;
-                    info.KeyIsIdentity = col.IsIdentity;
-                }
                 else
                     info.Columns.Add(p);
             }
             return info;
         }
-
-        public string Set(IEnumerable<PropertyInfo> columns) =>
-            string.Join(", ", columns.Select(c => $"{c.Name} = @{c.Name}"));
-
-        public string WhereKey => $"{Key.Name} = @{Key.Name}";
     }
 }

@@ -44,13 +44,14 @@ namespace SqlSugar
             Context.Ado.Run((c, t) => Convert.ToInt32(c.ExecuteScalar(InsertSql() + $" RETURNING {Info.Key.Name}", insertObj, t)));
 
         public bool Update(T updateObj) =>
-            Context.Ado.ExecuteCommand($"UPDATE {Info.TableName} SET {Info.Set(Info.Columns)} WHERE {Info.WhereKey}", updateObj) > 0;
+            Context.Ado.ExecuteCommand($"UPDATE {Info.TableName} SET {string.Join(", ", Info.Columns.Select(c => $"{c.Name} = @{c.Name}"))} " +
+                                       $"WHERE {Info.Key.Name} = @{Info.Key.Name}", updateObj) > 0;
 
-        private static string InsertSql()
-        {
-            var columns = Info.KeyIsIdentity ? Info.Columns : Info.Columns.Prepend(Info.Key).ToList();
-            return $"INSERT INTO {Info.TableName} ({string.Join(", ", columns.Select(c => c.Name))}) " +
-                   $"VALUES ({string.Join(", ", columns.Select(c => "@" + c.Name))})";
-        }
+        /// <summary>
+        /// 自增主键由数据库生成
+        /// </summary>
+        private static string InsertSql() =>
+            $"INSERT INTO {Info.TableName} ({string.Join(", ", Info.Columns.Select(c => c.Name))}) " +
+            $"VALUES ({string.Join(", ", Info.Columns.Select(c => "@" + c.Name))})";
     }
 }
