@@ -31,9 +31,9 @@ namespace MESApplication.Controllers.Base
         [HttpPost("getData")]
         public ResponseResult getData([FromBody] JObject data)
         {
-            string deptNo = data["deptNo"].ToString();
             try
             {
+                string deptNo = data["deptNo"].ToString();
                 dynamic viewsLog = new ExpandoObject();
                 
                 viewsLog.tbBillList = new DemoService().getAll(deptNo);
@@ -48,9 +48,9 @@ namespace MESApplication.Controllers.Base
         [HttpPost("getItemById")]
         public ResponseResult getItemById([FromBody] JObject data)
         {
-            string id = data["id"].ToString();
             try
             {
+                string id = data["id"].ToString();
                 dynamic viewsLog = new ExpandoObject();
                 viewsLog.tbBillList = new DemoService().getItemById(id);
                 return new ResponseResult() { status = 0, message = "OK", data = viewsLog };

@@ -34,11 +34,11 @@ namespace MESApplication.Controllers.Base
         [HttpPost("resetPassword")]
         public ResponseResult resetPassword([FromBody] JObject data)
         {
-            string user = data["name"].ToString();
-            string oldPwd= data["pwd"].ToString();
-            string newPwd = data["newPwd"].ToString();
             try
             {
+                string user = data["name"].ToString();
+                string oldPwd= data["pwd"].ToString();
+                string newPwd = data["newPwd"].ToString();
                 dynamic viewsLog = new ExpandoObject();
                int i= new LoginService().resetPassword(newPwd,user,oldPwd);
                 if (i>0)
@@ -60,9 +60,9 @@ namespace MESApplication.Controllers.Base
         [HttpPost("getUserMenu")]
         public ResponseResult getUserMenu([FromBody] JObject data)
         {
-            string name = data["name"].ToString();
             try
             {
+                string name = data["name"].ToString();
                 dynamic viewsLog = new ExpandoObject();
                 viewsLog.tbBillList = new LoginService().getUserMenu(name);
                 return new ResponseResult() { status = 0, message = "OK", data = viewsLog };

@@ -62,9 +62,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getDaa001")]
         public ResponseResult getDaa001([FromBody] JObject data)
         {
-            string lineNo = data["lineNo"].ToString();
             try
             {
+                string lineNo = data["lineNo"].ToString();
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
                 List<RKJDaa001> list = service.GetDaa001s(lineNo);
@@ -85,10 +85,10 @@ namespace MESApplication.Controllers.QC
         [HttpPost("setJYItem")]
         public ResponseResult setJYItem([FromBody] JObject data)
         {
-            string itemNo = data["itemNo"].ToString();
-            decimal quantity = Convert.ToDecimal(data["quantity"].ToString());
             try
             {
+                string itemNo = data["itemNo"].ToString();
+                decimal quantity = Convert.ToDecimal(data["quantity"].ToString());
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
                 List<QsItemOqcItem> list = service.SetItems(itemNo, quantity);

@@ -40,9 +40,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("removeImage")]
         public ResponseResult removeImage([FromBody] JObject data)
         {
-            int id = Convert.ToInt32(data["id"].ToString());
             try
             {
+                int id = Convert.ToInt32(data["id"].ToString());
                 dynamic res = new ExpandoObject();
                 int i = new BaseService().removeImage(id);
                 res.tbBillList = i;
@@ -59,10 +59,10 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getByFid")]
         public ResponseResult getByFid([FromBody] JObject data)
         {
-            int fid = Convert.ToInt32(data["fid"].ToString());
-            string qsType = data["qsType"].ToString();
             try
             {
+                int fid = Convert.ToInt32(data["fid"].ToString());
+                string qsType = data["qsType"].ToString();
                 dynamic res = new ExpandoObject();
                 var list = new BaseService().getByFid(fid, qsType);
                 res.tbBillList = list;

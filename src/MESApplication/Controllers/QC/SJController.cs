@@ -56,9 +56,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("SetQSItems")]
         public ResponseResult SetQSItems([FromBody] JObject data)
         {
-            string itemNo = data["itemNo"].ToString();
             try
             {
+                string itemNo = data["itemNo"].ToString();
                 dynamic tbBillList = new ExpandoObject();
                 SJService service = new SJService();
                 var BillList = service.SetQSItems(itemNo);

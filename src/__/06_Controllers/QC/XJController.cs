@@ -19,9 +19,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getAll")]
         public ResponseResult getAll([FromBody] JObject data)
         {
-            int modify1Flag = Convert.ToInt32(data["modify1Flag"].ToString());
             try
             {
+                int modify1Flag = Convert.ToInt32(data["modify1Flag"].ToString());
                 dynamic tbBillList = new ExpandoObject();
                 tbBillList.tbBillList = new XJService().getAll(modify1Flag);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
@@ -75,10 +75,10 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getDaa001")]
         public ResponseResult getDaa001([FromBody] JObject data)
         {
-            string deviceType = data["daa020"].ToString();
-            string item = data["item"].ToString();
             try
             {
+                string deviceType = data["daa020"].ToString();
+                string item = data["item"].ToString();
                 dynamic tbBillList = new ExpandoObject();
                 tbBillList.tbBillList = new XJService().getDaa001(deviceType, item);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
@@ -96,9 +96,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getBoardItem")]
         public ResponseResult getBoardItem([FromBody] JObject data)
         {
-            string lineNo = data["lineNo"].ToString();
             try
             {
+                string lineNo = data["lineNo"].ToString();
                 dynamic tbBillList = new ExpandoObject();
                 tbBillList.tbBillList = new XJService().getBoardItem(lineNo);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
@@ -115,9 +115,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getItem")]
         public ResponseResult getItem([FromBody] JObject data)
         {
-            string daa001 = data["daa001"].ToString();
             try
             {
+                string daa001 = data["daa001"].ToString();
                 dynamic tbBillList = new ExpandoObject();
                 tbBillList.tbBillList = new XJService().getItem(daa001);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
@@ -134,9 +134,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("setJYItem")]
         public ResponseResult setJYItem([FromBody] JObject data)
         {
-            string itemNo = data["itemNo"].ToString();
             try
             {
+                string itemNo = data["itemNo"].ToString();
                 dynamic tbBillList = new ExpandoObject();
                 tbBillList.tbBillList = new XJService().setJYItem(itemNo);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };

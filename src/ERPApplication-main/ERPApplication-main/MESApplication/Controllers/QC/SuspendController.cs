@@ -43,9 +43,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getDeptCode")]
         public ResponseResult getDeptCode([FromBody] JObject data)
         {
-            string deptCode = data["deptCode"].ToString();
             try
             {
+                string deptCode = data["deptCode"].ToString();
                 dynamic tbBillList = new System.Dynamic.ExpandoObject();
                 var list = new SuspendService().GetLines(deptCode);
                 tbBillList.tbBillList = list;
@@ -86,9 +86,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getAllByDeptNo")]
         public ResponseResult getAllByDeptNo([FromBody] JObject data)
         {
-            string deptCode = data["deptCode"].ToString();
             try
             {
+                string deptCode = data["deptCode"].ToString();
                 dynamic tbBillList = new System.Dynamic.ExpandoObject();
                 var list = new SuspendService().getAllByDeptNo(deptCode);
                 tbBillList.tbBillList = list;
@@ -133,9 +133,9 @@ namespace MESApplication.Controllers.QC
         [HttpPost("getOpenLine")]
         public ResponseResult getOpenLine([FromBody] JObject data)
         {
-            string deptCode = data["deptCode"].ToString();
             try
             {
+                string deptCode = data["deptCode"].ToString();
                 dynamic tbBillList = new System.Dynamic.ExpandoObject();
                 var list = new SuspendService().getOpenLine(deptCode);
                 tbBillList.tbBillList = list;
