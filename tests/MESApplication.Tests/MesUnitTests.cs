@@ -31,6 +31,10 @@ namespace MESApplication.Tests
             var log = Logged(name).Single();
             Assert.Equal(0, (int)log["result"]);
             Assert.Equal((string)result["message"], (string)log["resultData"]);
+
+            var code = NewCode("U");
+            Assert.Equal(1, (int)Post("MesUnit/SaveList", new[] { new { unitCode = code, unitName = "件" }, new { unitCode = (string)null, unitName = "箱" } })["status"]);
+            Assert.DoesNotContain(Bill("MesUnit/GetList"), u => (string)u["unitCode"] == code);
         }
 
         [Fact]

@@ -53,5 +53,13 @@ namespace MESApplication.Tests
             Assert.Empty(Bill("SJ/getQSItems", new { pid = gid }));
             Assert.Empty(Bill("SJ/getQSItemDetail", new { pid, gid }));
         }
+
+        [Fact]
+        public void SaveWithAFailingItemAnswersStatusOneAndKeepsNoHeader()
+        {
+            var releaseNo = NewCode("SJF");
+            Assert.Equal(1, (int)Post("SJ/Save", new { from = new { releaseNo }, items = new[] { new { projName = new string('x', 101) } } })["status"]);
+            Assert.Empty(Bill("SJ/GetPage", new { pageIndex = 1, limit = 10, releaseNo }));
+        }
     }
 }
