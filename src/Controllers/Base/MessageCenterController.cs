@@ -31,7 +31,7 @@ namespace MESApplication.Controllers.Base
             }
         }
         [HttpPost("GetByPid")]
-        public ResponseResult ResetUpdate( int pid)
+        public ResponseResult GetByPid( int pid)
         {
             try
             {

@@ -321,7 +321,7 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic tbBillList = new ExpandoObject();
                 SJService service = new SJService();
-                int BillList = service.removeXJ(Convert.ToDecimal(id));
+                int BillList = service.removeSJ(Convert.ToDecimal(id));
                 tbBillList.tbBillList = BillList;
                 return new ResponseResult()
                 {

@@ -20,7 +20,7 @@ namespace MESApplication.Controllers.QC
         /// </summary>
         /// <returns></returns>
         [HttpPost("getDept")]
-        public ResponseResult saveImage()
+        public ResponseResult getDept()
         {
             try
             {

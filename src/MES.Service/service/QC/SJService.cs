@@ -96,7 +96,7 @@ namespace MES.Service.service.QC
         /// <summary>
         /// 删除首检单及其检验项目、测量点
         /// </summary>
-        public int removeXJ(decimal id)
+        public int removeSJ(decimal id)
         {
             var rows = 0;
             Context.Ado.UseTran(() =>
