@@ -182,8 +182,8 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int list = service.removeXJ(Convert.ToDecimal(id));
-                resultData.tbBillList = list;
+                int rows = service.removeXJ(Convert.ToDecimal(id));
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,
@@ -227,8 +227,8 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int add = service.SetQSItemDetail(detail);
-                resultData.tbBillList = add;
+                int rows = service.SetQSItemDetail(detail);
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,
@@ -249,8 +249,8 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int add = service.UpdateQSItemDetail(detail);
-                resultData.tbBillList = add;
+                int rows = service.UpdateQSItemDetail(detail);
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,
@@ -271,8 +271,8 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int list = service.saveRemarksGid(rkjDto);
-                resultData.tbBillList = list;
+                int rows = service.saveRemarksGid(rkjDto);
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,
@@ -293,8 +293,8 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int list = service.saveRemarksPid(rkjDto);
-                resultData.tbBillList = list;
+                int rows = service.saveRemarksPid(rkjDto);
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,
@@ -315,8 +315,8 @@ namespace MESApplication.Controllers.QC
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int list = service.saveRemarksById(rkjDto);
-                resultData.tbBillList = list;
+                int rows = service.saveRemarksById(rkjDto);
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,
@@ -331,14 +331,14 @@ namespace MESApplication.Controllers.QC
         }
         //  保存二级界面数据
         [HttpPost("saveItem")]
-        public ResponseResult saveItem([FromBody] RKJDto xjDto)
+        public ResponseResult saveItem([FromBody] RKJDto rkjDto)
         {
             try
             {
                 dynamic resultData = new ExpandoObject();
                 RKJService service = new RKJService();
-                int list = service.saveItem(xjDto);
-                resultData.tbBillList = list;
+                int rows = service.saveItem(rkjDto);
+                resultData.tbBillList = rows;
                 return new ResponseResult
                 {
                     status = 0,

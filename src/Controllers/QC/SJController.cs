@@ -184,13 +184,13 @@ namespace MESApplication.Controllers.QC
         public ResponseResult getQSItemDetail([FromBody] JObject data)
         {
             string pid = data["pid"]?.ToString();
-            string guid = data["gid"]?.ToString();
+            string gid = data["gid"]?.ToString();
             
             try
             {
                 dynamic tbBillList = new ExpandoObject();
                 SJService service = new SJService();
-                var BillList = service.getQSItemDetail(Convert.ToDecimal(pid), Convert.ToDecimal(guid));
+                var BillList = service.getQSItemDetail(Convert.ToDecimal(pid), Convert.ToDecimal(gid));
                 tbBillList.tbBillList = BillList;
                 return new ResponseResult()
                 {
@@ -235,16 +235,16 @@ namespace MESApplication.Controllers.QC
         /// <summary>
         /// 保存第一层备注
         /// </summary>
-        /// <param name="rkjDto"></param>
+        /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost("saveRemarksGid")]
-        public ResponseResult saveRemarksGid([FromBody] QsItem rkjDto)
+        public ResponseResult saveRemarksGid([FromBody] QsItem item)
         {
             try
             {
                 dynamic tbBillList = new ExpandoObject();
                 SJService service = new SJService();
-                int BillList = service.saveRemarksGid(rkjDto);
+                int BillList = service.saveRemarksGid(item);
                 tbBillList.tbBillList = BillList;
                 return new ResponseResult()
                 {
@@ -261,16 +261,16 @@ namespace MESApplication.Controllers.QC
         /// <summary>
         /// 保存第二层备注
         /// </summary>
-        /// <param name="rkjDto"></param>
+        /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost("saveRemarksPid")]
-        public ResponseResult saveRemarksPid([FromBody] QsItem rkjDto)
+        public ResponseResult saveRemarksPid([FromBody] QsItem item)
         {
             try
             {
                 dynamic tbBillList = new ExpandoObject();
                 SJService service = new SJService();
-                int BillList = service.saveRemarksPid(rkjDto);
+                int BillList = service.saveRemarksPid(item);
                 tbBillList.tbBillList = BillList;
                 return new ResponseResult()
                 {
@@ -288,16 +288,16 @@ namespace MESApplication.Controllers.QC
         /// <summary>
         /// 保存第三层备注
         /// </summary>
-        /// <param name="rkjDto"></param>
+        /// <param name="item"></param>
         /// <returns></returns>
         [HttpPost("saveRemarksById")]
-        public ResponseResult saveRemarksById([FromBody] QsItem rkjDto)
+        public ResponseResult saveRemarksById([FromBody] QsItem item)
         {
             try
             {
                 dynamic tbBillList = new ExpandoObject();
                 SJService service = new SJService();
-                int BillList = service.saveRemarksById(rkjDto);
+                int BillList = service.saveRemarksById(item);
                 tbBillList.tbBillList = BillList;
                 return new ResponseResult()
                 {

@@ -314,12 +314,12 @@ namespace MESApplication.Controllers.QC
         /// 尾封气锁 修改备注XJ号标识
         /// </summary>
         [HttpPost("saveRemarksGid")]
-        public ResponseResult saveRemarksGid([FromBody] XJDto rkjDto)
+        public ResponseResult saveRemarksGid([FromBody] XJDto xjDto)
         {
             try
             {
                 dynamic tbBillList = new ExpandoObject();
-                tbBillList.tbBillList = new XJService().saveRemarksGid(rkjDto);
+                tbBillList.tbBillList = new XJService().saveRemarksGid(xjDto);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
             }
             catch (Exception ex)
@@ -331,12 +331,12 @@ namespace MESApplication.Controllers.QC
         /// 除气锁以外项目 修改备注XJ号标识
         /// </summary>
         [HttpPost("saveRemarksPid")]
-        public ResponseResult saveRemarksPid([FromBody] XJDto rkjDto)
+        public ResponseResult saveRemarksPid([FromBody] XJDto xjDto)
         {
             try
             {
                 dynamic tbBillList = new ExpandoObject();
-                tbBillList.tbBillList = new XJService().saveRemarksPid(rkjDto);
+                tbBillList.tbBillList = new XJService().saveRemarksPid(xjDto);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
             }
             catch (Exception ex)
@@ -348,12 +348,12 @@ namespace MESApplication.Controllers.QC
         /// XJ检验项目详情 修改备注XJ号标识
         /// </summary>
         [HttpPost("saveRemarksById")]
-        public ResponseResult saveRemarksById([FromBody] XJDto rkjDto)
+        public ResponseResult saveRemarksById([FromBody] XJDto xjDto)
         {
             try
             {
                 dynamic tbBillList = new ExpandoObject();
-                tbBillList.tbBillList = new XJService().saveRemarksById(rkjDto);
+                tbBillList.tbBillList = new XJService().saveRemarksById(xjDto);
                 return new ResponseResult { status = 0, message = "OK", data = tbBillList };
             }
             catch (Exception ex)
