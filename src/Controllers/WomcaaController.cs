@@ -25,33 +25,33 @@ namespace MESApplication.Controllers
         #region   自定义方法
 
         [HttpPost("Save")]
-        public ResponseResult Save(ErpWOM rohIn)
+        public ResponseResult Save(ErpWOM wom)
         {
-            MessageCenter o = new MessageCenter();
-            o.TableName = TableName;
-            o.Url = URL + "Save";
-            o.Method = METHOD;
-            o.Data = JsonConvert.SerializeObject(rohIn);
-            o.Status = 1;
-            o.CreateBy = "USR001";
+            MessageCenter messageCenter = new MessageCenter();
+            messageCenter.TableName = TableName;
+            messageCenter.Url = URL + "Save";
+            messageCenter.Method = METHOD;
+            messageCenter.Data = JsonConvert.SerializeObject(wom);
+            messageCenter.Status = 1;
+            messageCenter.CreateBy = "USR001";
 
             try
             {
-                var tem = new ExpandoObject() as dynamic;
-                var result = m.Save(rohIn);
+                dynamic tem = new ExpandoObject();
+                var result = m.Save(wom);
                 tem.tbBillList = result;
-                o.Result = 0;
-                if (result) o.Result = 1;
-                o.DealWith = 1;
-                _manager.save(o);
+                messageCenter.Result = 0;
+                if (result) messageCenter.Result = 1;
+                messageCenter.DealWith = 1;
+                _manager.save(messageCenter);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
             catch (Exception e)
             {
-                o.Result = 0;
-                o.DealWith = 0;
-                o.ResultData = e.Message;
-                _manager.save(o);
+                messageCenter.Result = 0;
+                messageCenter.DealWith = 0;
+                messageCenter.ResultData = e.Message;
+                _manager.save(messageCenter);
                 return ResponseResult.ResponseError(e);
             }
         }
@@ -59,31 +59,31 @@ namespace MESApplication.Controllers
         [HttpPost("SaveList")]
         public ResponseResult SaveList(List<ErpWOM> units)
         {
-            MessageCenter o = new MessageCenter();
-            o.TableName = TableName;
-            o.Url = URL + "SaveList";
-            o.Method = METHOD;
-            o.Data = JsonConvert.SerializeObject(units);
-            o.Status = 1;
-            o.CreateBy = "USR001";
+            MessageCenter messageCenter = new MessageCenter();
+            messageCenter.TableName = TableName;
+            messageCenter.Url = URL + "SaveList";
+            messageCenter.Method = METHOD;
+            messageCenter.Data = JsonConvert.SerializeObject(units);
+            messageCenter.Status = 1;
+            messageCenter.CreateBy = "USR001";
 
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 var result = m.SaveList(units);
                 tem.tbBillList = result;
-                o.Result = 0;
-                if (result) o.Result = 1;
-                o.DealWith = 1;
-                _manager.save(o);
+                messageCenter.Result = 0;
+                if (result) messageCenter.Result = 1;
+                messageCenter.DealWith = 1;
+                _manager.save(messageCenter);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
             catch (Exception e)
             {
-                o.Result = 0;
-                o.DealWith = 0;
-                o.ResultData = e.Message;
-                _manager.save(o);
+                messageCenter.Result = 0;
+                messageCenter.DealWith = 0;
+                messageCenter.ResultData = e.Message;
+                _manager.save(messageCenter);
                 return ResponseResult.ResponseError(e);
             }
         }
@@ -101,7 +101,7 @@ namespace MESApplication.Controllers
         {
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 tem.tbBillList = m.GetList();
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
@@ -118,7 +118,7 @@ namespace MESApplication.Controllers
         {
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 tem.tbBillList = m.GetById(id);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
@@ -134,7 +134,7 @@ namespace MESApplication.Controllers
         {
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 tem.tbBillList = m.DeleteByIds(ids);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
@@ -149,7 +149,7 @@ namespace MESApplication.Controllers
         {
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 tem.tbBillList = m.Insert(data);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
@@ -164,7 +164,7 @@ namespace MESApplication.Controllers
         {
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 tem.tbBillList = m.InsertReturnIdentity(data);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }
@@ -179,7 +179,7 @@ namespace MESApplication.Controllers
         {
             try
             {
-                var tem = new ExpandoObject() as dynamic;
+                dynamic tem = new ExpandoObject();
                 tem.tbBillList = m.Update(data);
                 return new ResponseResult { status = 0, message = "OK", data = tem };
             }

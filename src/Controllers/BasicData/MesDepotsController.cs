@@ -25,33 +25,33 @@ namespace MESApplication.Controllers.BasicData
         [HttpPost("Save")]
         public ResponseResult Save(ErpDepots unit)
         {
-            MessageCenter _MC = new MessageCenter();
-            _MC.TableName = TableName;
-            _MC.Url = URL + "Save";
-            _MC.Method = METHOD;
-            _MC.Data = JsonConvert.SerializeObject(unit);
-            _MC.Status = 1;
-            _MC.CreateBy = "PL017";
+            MessageCenter messageCenter = new MessageCenter();
+            messageCenter.TableName = TableName;
+            messageCenter.Url = URL + "Save";
+            messageCenter.Method = METHOD;
+            messageCenter.Data = JsonConvert.SerializeObject(unit);
+            messageCenter.Status = 1;
+            messageCenter.CreateBy = "PL017";
             try
             {
                 dynamic data = new System.Dynamic.ExpandoObject();
                 var result = m.Save(unit);
                 data.tbBillList = result;
-                _MC.Result = 0;
+                messageCenter.Result = 0;
                 if (result)
                 {
-                    _MC.Result = 1;
+                    messageCenter.Result = 1;
                 }
-                _MC.DealWith = 1;
-                _manager.save(_MC);
+                messageCenter.DealWith = 1;
+                _manager.save(messageCenter);
                 return new ResponseResult { status = 0, message = "OK", data = data };
             }
             catch (Exception ex)
             {
-                _MC.Result = 0;
-                _MC.DealWith = 0;
-                _MC.ResultData = ex.Message;
-                _manager.save(_MC);
+                messageCenter.Result = 0;
+                messageCenter.DealWith = 0;
+                messageCenter.ResultData = ex.Message;
+                _manager.save(messageCenter);
                 return ResponseResult.ResponseError(ex);
             }
         }
@@ -59,34 +59,34 @@ namespace MESApplication.Controllers.BasicData
         [HttpPost("SaveList")]
         public ResponseResult SaveList(List<ErpDepots> units)
         {
-            MessageCenter _MC = new MessageCenter();
+            MessageCenter messageCenter = new MessageCenter();
 
-            _MC.TableName = TableName;
-            _MC.Url = URL + "SaveList";
-            _MC.Method = METHOD;
-            _MC.Data = JsonConvert.SerializeObject(units);
-            _MC.Status = 1;
-            _MC.CreateBy = "PL017";
+            messageCenter.TableName = TableName;
+            messageCenter.Url = URL + "SaveList";
+            messageCenter.Method = METHOD;
+            messageCenter.Data = JsonConvert.SerializeObject(units);
+            messageCenter.Status = 1;
+            messageCenter.CreateBy = "PL017";
             try
             {
                 dynamic data = new System.Dynamic.ExpandoObject();
                 var result = m.SaveList(units);
                 data.tbBillList = result;
-                _MC.Result = 0;
+                messageCenter.Result = 0;
                 if (result)
                 {
-                    _MC.Result = 1;
+                    messageCenter.Result = 1;
                 }
-                _MC.DealWith = 1;
-                _manager.save(_MC);
+                messageCenter.DealWith = 1;
+                _manager.save(messageCenter);
                 return new ResponseResult { status = 0, message = "OK", data = data };
             }
             catch (Exception ex)
             {
-                _MC.Result = 0;
-                _MC.DealWith = 0;
-                _MC.ResultData = ex.Message;
-                _manager.save(_MC);
+                messageCenter.Result = 0;
+                messageCenter.DealWith = 0;
+                messageCenter.ResultData = ex.Message;
+                _manager.save(messageCenter);
                 return ResponseResult.ResponseError(ex);
             }
         }

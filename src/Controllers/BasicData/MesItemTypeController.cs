@@ -28,7 +28,7 @@ namespace MESApplication.Controllers.BasicData
         [HttpPost("Save")]
         public ResponseResult Save(ErpItemType unit)
         {
-            var item = new MessageCenter
+            var messageCenter = new MessageCenter
             {
                 TableName = TableName,
                 Url = URL + nameof(Save),
@@ -39,21 +39,21 @@ namespace MESApplication.Controllers.BasicData
             };
             try
             {
-                dynamic resulte = new System.Dynamic.ExpandoObject();
+                dynamic result = new System.Dynamic.ExpandoObject();
                 var b = m.Save(unit);
-                resulte.tbBillList = b;
-                item.Result = 0;
-                if (b) item.Result = 1;
-                item.DealWith = 1;
-                _manager.save(item);
-                return new ResponseResult { status = 0, message = "OK", data = resulte };
+                result.tbBillList = b;
+                messageCenter.Result = 0;
+                if (b) messageCenter.Result = 1;
+                messageCenter.DealWith = 1;
+                _manager.save(messageCenter);
+                return new ResponseResult { status = 0, message = "OK", data = result };
             }
             catch (Exception ex)
             {
-                item.Result = 0;
-                item.DealWith = 0;
-                item.ResultData = ex.Message;
-                _manager.save(item);
+                messageCenter.Result = 0;
+                messageCenter.DealWith = 0;
+                messageCenter.ResultData = ex.Message;
+                _manager.save(messageCenter);
                 return ResponseResult.ResponseError(ex);
             }
         }
@@ -70,7 +70,7 @@ namespace MESApplication.Controllers.BasicData
         [HttpPost("SaveList")]
         public ResponseResult SaveList(List<ErpItemType> units)
         {
-            var item = new MessageCenter
+            var messageCenter = new MessageCenter
             {
                 TableName = TableName,
                 Url = URL + nameof(SaveList),
@@ -81,21 +81,21 @@ namespace MESApplication.Controllers.BasicData
             };
             try
             {
-                dynamic resulte = new System.Dynamic.ExpandoObject();
+                dynamic result = new System.Dynamic.ExpandoObject();
                 var b = m.SaveList(units);
-                resulte.tbBillList = b;
-                item.Result = 0;
-                if (b) item.Result = 1;
-                item.DealWith = 1;
-                _manager.save(item);
-                return new ResponseResult { status = 0, message = "OK", data = resulte };
+                result.tbBillList = b;
+                messageCenter.Result = 0;
+                if (b) messageCenter.Result = 1;
+                messageCenter.DealWith = 1;
+                _manager.save(messageCenter);
+                return new ResponseResult { status = 0, message = "OK", data = result };
             }
             catch (Exception ex)
             {
-                item.Result = 0;
-                item.DealWith = 0;
-                item.ResultData = ex.Message;
-                _manager.save(item);
+                messageCenter.Result = 0;
+                messageCenter.DealWith = 0;
+                messageCenter.ResultData = ex.Message;
+                _manager.save(messageCenter);
                 return ResponseResult.ResponseError(ex);
             }
         }

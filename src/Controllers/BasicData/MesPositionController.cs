@@ -30,22 +30,22 @@ public class MesPositionController : ControllerBase
     [HttpPost("Save")]
     public ResponseResult Save(ErpPosition unit)
     {
-        MessageCenter c = new MessageCenter();
-        c.TableName = TableName;
-        c.Url = URL + "Save";
-        c.Method = METHOD;
-        c.Data = JsonConvert.SerializeObject(unit);
-        c.Status = 1;
-        c.CreateBy = "USR001";
+        MessageCenter messageCenter = new MessageCenter();
+        messageCenter.TableName = TableName;
+        messageCenter.Url = URL + "Save";
+        messageCenter.Method = METHOD;
+        messageCenter.Data = JsonConvert.SerializeObject(unit);
+        messageCenter.Status = 1;
+        messageCenter.CreateBy = "USR001";
         try
         {
             dynamic data = new System.Dynamic.ExpandoObject();
             var result = m.Save(unit);
             data.tbBillList = result;
-            c.Result =0;
-            if (result) c.Result = 1;
-            c.DealWith =1 ;
-            _manager.save(c);
+            messageCenter.Result =0;
+            if (result) messageCenter.Result = 1;
+            messageCenter.DealWith =1 ;
+            _manager.save(messageCenter);
             return new ResponseResult()
             {
                 status = 0,
@@ -55,10 +55,10 @@ public class MesPositionController : ControllerBase
         }
         catch (Exception ex)
         {
-            c.Result = 0;
-            c.DealWith = 0;
-            c.ResultData = ex.Message;
-            _manager.save(c);
+            messageCenter.Result = 0;
+            messageCenter.DealWith = 0;
+            messageCenter.ResultData = ex.Message;
+            _manager.save(messageCenter);
             return ResponseResult.ResponseError(ex);
         }
     }
@@ -73,22 +73,22 @@ public class MesPositionController : ControllerBase
     [HttpPost("SaveList")]
     public ResponseResult SaveList(List<ErpPosition> units)
     {
-        MessageCenter c = new MessageCenter();
-        c.TableName = TableName;
-        c.Url = URL + "SaveList";
-        c.Method = METHOD;
-        c.Data = JsonConvert.SerializeObject(units);
-        c.Status = 1;
-        c.CreateBy = "USR001";
+        MessageCenter messageCenter = new MessageCenter();
+        messageCenter.TableName = TableName;
+        messageCenter.Url = URL + "SaveList";
+        messageCenter.Method = METHOD;
+        messageCenter.Data = JsonConvert.SerializeObject(units);
+        messageCenter.Status = 1;
+        messageCenter.CreateBy = "USR001";
         try
         {
             dynamic data = new System.Dynamic.ExpandoObject();
             var result = m.SaveList(units);
             data.tbBillList = result;
-            c.Result = 0;
-            if (result) c.Result = 1;
-            c.DealWith = 1;
-            _manager.save(c);
+            messageCenter.Result = 0;
+            if (result) messageCenter.Result = 1;
+            messageCenter.DealWith = 1;
+            _manager.save(messageCenter);
             return new ResponseResult()
             {
                 status = 0,
@@ -98,10 +98,10 @@ public class MesPositionController : ControllerBase
         }
         catch (Exception ex)
         {
-            c.Result = 0;
-            c.DealWith = 0;
-            c.ResultData = ex.Message;
-            _manager.save(c);
+            messageCenter.Result = 0;
+            messageCenter.DealWith = 0;
+            messageCenter.ResultData = ex.Message;
+            _manager.save(messageCenter);
             return ResponseResult.ResponseError(ex);
         }
     }

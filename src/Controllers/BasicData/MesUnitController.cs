@@ -73,7 +73,7 @@ namespace MESApplication.Controllers.BasicData
         //MES 创建单位表主服务资料模型 -- 批量插入
 
         [HttpPost("SaveList")]
-        public ResponseResult? SaveList(List<ErpUnit> units)
+        public ResponseResult SaveList(List<ErpUnit> units)
         {
             MessageCenter ms = new MessageCenter();
             ms.TableName = TableName;
